@@ -88,7 +88,7 @@ namespace UnityEngine {
 		public static ScreenOrientation orientation { get; set; }
 	}
 
-	public enum ScreenOrientation { Unknown, LandscapeLeft }
+	public enum ScreenOrientation { LandscapeLeft }
 
 	/// <summary>
 	/// Keys pressed this frame.
@@ -100,7 +100,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum KeyCode { None, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 
 	/// <summary>
 	/// The console.

@@ -86,9 +86,11 @@ namespace UnityEngine {
 					Send (behaviour, "OnGUI");
 			click = null;
 			key = null;
-			foreach (GameObject g in objects)
-				if (g.GetComponent<GUIText> () != null)
-					Drawn.Add ("text " + g.GetComponent<GUIText> ().text);
+			foreach (GameObject g in objects) {
+				GUIText text = g.GetComponent<GUIText> ();
+				if (text != null)
+					Drawn.Add ("text " + text.text);
+			}
 			foreach (KeyValuePair<Object, double> due in destroys.ToArray ())
 				if (due.Value <= time) {
 					destroys.Remove (due);

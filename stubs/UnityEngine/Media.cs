@@ -46,7 +46,7 @@ namespace UnityEngine {
 			}
 		}
 
-		// Both modes stop the others: every clip is on one layer.
+		// Stops the other clips: every clip is on one layer.
 		public bool Play (string animation, PlayMode mode) {
 			foreach (AnimationState state in states.Values)
 				state.enabled = false;
@@ -73,5 +73,5 @@ namespace UnityEngine {
 		public bool enabled;
 	}
 
-	public enum PlayMode { StopSameLayer, StopAll }
+	public enum PlayMode { StopAll }
 }

@@ -116,7 +116,6 @@ namespace UnityEngine {
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
 		public Animation animation { get { return GetComponent<Animation> (); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
-		public Collider collider { get { return GetComponent<Collider> (); } }
 
 		public T GetComponent<T> () where T : Component {
 			return gameObject.GetComponent<T> ();
