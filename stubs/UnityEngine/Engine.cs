@@ -110,8 +110,9 @@ namespace UnityEngine {
 					body.velocity.y -= 9.81f * Time.deltaTime;
 					g.transform.position += body.velocity * Time.deltaTime;
 				}
-				if (g.collider != null)
-					colliders.Add (g.collider);
+				Collider collider = g.collider;
+				if (collider != null)
+					colliders.Add (collider);
 			}
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)> ();
 			for (int i = 0; i < colliders.Count; i++)
