@@ -66,14 +66,15 @@ namespace UnityEngine {
 			time += Time.deltaTime;
 			key = pressed;
 			pressed = null;
-			foreach (MonoBehaviour behaviour in Behaviours ())
+			// Behaviours that come during the frame start in the next.
+			List<MonoBehaviour> behaviours = Behaviours ();
+			foreach (MonoBehaviour behaviour in behaviours)
 				if (!behaviour.started) {
 					behaviour.started = true;
 					Send (behaviour, "Start");
 				}
-			foreach (MonoBehaviour behaviour in Behaviours ())
-				if (behaviour.started)
-					Send (behaviour, "Update");
+			foreach (MonoBehaviour behaviour in behaviours)
+				Send (behaviour, "Update");
 			foreach (Invoke invoke in invokes.ToArray ())
 				if (invoke.next <= time) {
 					invoke.next += invoke.rate;
@@ -81,9 +82,8 @@ namespace UnityEngine {
 				}
 			Physics ();
 			Drawn.Clear ();
-			foreach (MonoBehaviour behaviour in Behaviours ())
-				if (behaviour.started)
-					Send (behaviour, "OnGUI");
+			foreach (MonoBehaviour behaviour in behaviours)
+				Send (behaviour, "OnGUI");
 			click = null;
 			key = null;
 			foreach (GameObject g in objects) {
