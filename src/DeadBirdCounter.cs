@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class DeadBirdCounter : MonoBehaviour {
 
-	GameObject[] goss;
+	GameObject[] deadBirds;
 	public GUIStyle text;
 	
 	public int w;
@@ -25,8 +25,8 @@ public class DeadBirdCounter : MonoBehaviour {
 		
 		
 		// Only ducks set DeadBird3; birds tagged DeadBird2 are not counted.
-		goss = GameObject.FindGameObjectsWithTag ("DeadBird3");
-		GetComponent<GUIText>().text = goss.Length.ToString();
+		deadBirds = GameObject.FindGameObjectsWithTag ("DeadBird3");
+		GetComponent<GUIText>().text = deadBirds.Length.ToString();
 
 		
 	}
@@ -37,7 +37,7 @@ public class DeadBirdCounter : MonoBehaviour {
 		{
 			
 			// The "/30" total is fixed text and is not computed from the spawners.
-			GUI.Label (new Rect ((0.06f*w), (0.14f*h), (0.23f * Screen.width), (0.23f * Screen.height)), "Birds : "+ goss.Length.ToString()+"/30", text);
+			GUI.Label (new Rect ((0.06f*w), (0.14f*h), (0.23f * Screen.width), (0.23f * Screen.height)), "Birds : "+ deadBirds.Length.ToString()+"/30", text);
 		}
 		
 	}

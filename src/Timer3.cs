@@ -23,7 +23,7 @@ public class Timer3 : MonoBehaviour {
 	
 	int startLevel;
 	
-	GameObject[] goss;
+	GameObject[] deadBirds;
 
 	bool GUIEnabled;
 	
@@ -90,8 +90,8 @@ public class Timer3 : MonoBehaviour {
 		
 		// Birds are counted by tag every frame, so the goal is met as soon as the thirtieth downed
 		// bird still exists in the scene.
-		goss = GameObject.FindGameObjectsWithTag("DeadBird3");
-		if(goss.Length >= 30){
+		deadBirds = GameObject.FindGameObjectsWithTag("DeadBird3");
+		if(deadBirds.Length >= 30){
 			levelComp = true;
 		}
 		
@@ -101,7 +101,7 @@ public class Timer3 : MonoBehaviour {
 			
 		}
 		else if(timeLeft < 0){
-			if (goss.Length < 30){
+			if (deadBirds.Length < 30){
 				Debug.Log("gameOver");
 				timeEnd = true;
 			}
