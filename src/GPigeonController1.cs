@@ -9,7 +9,7 @@ public class GPigeonController1 : MonoBehaviour {
 	
 	public GameObject gPigeonOrigin11;
 	
-	int counterP = 1;
+	int counter = 1;
 	// Use this for initialization
 	void Start () {
 		
@@ -29,14 +29,14 @@ public class GPigeonController1 : MonoBehaviour {
 	void LaunchBird()
 	{
 		
-		if (counterP < 11) {
+		if (counter < 11) {
 			
 			Debug.Log("pigeon");
 
 				Instantiate (pigeon, gPigeonOrigin11.transform.position, Quaternion.identity);
 				Debug.Log("pigeon");
 				
-				counterP++;
+				counter++;
 			
 		}
 	}

@@ -19,7 +19,7 @@ public class Timer3 : MonoBehaviour {
 	int w;
 	int h;
 	
-	int sound3;
+	int sound;
 	
 	int startLevel;
 	
@@ -73,10 +73,10 @@ public class Timer3 : MonoBehaviour {
 		w = Screen.width;
 		h = Screen.height;
 
-		sound3 = PlayerPrefs.GetInt("sound");
-		print (sound3);
+		sound = PlayerPrefs.GetInt("sound");
+		print (sound);
 		
-		if(sound3 == 1){
+		if(sound == 1){
 			AudioListener.pause = true;
 		}
 		else{
