@@ -14,7 +14,7 @@ public class DuckMovement1 : MonoBehaviour {
 	/// <summary>
 	/// Path stage: 0, 1 and 2 head to targets 1, 2 and 3; any higher value stops movement.
 	/// </summary>
-	int position;
+	int stage;
 	
 	public AudioClip hitSound;
 	public bool check=false;
@@ -48,12 +48,12 @@ public class DuckMovement1 : MonoBehaviour {
 		if (shouldMove == true) {
 			
 			float step = speed * Time.deltaTime;
-			if (position == 0) {
+			if (stage == 0) {
 				transform.position = Vector3.MoveTowards (transform.position, DuckTarget1.transform.position, step);
-			} else if (position == 1) {
+			} else if (stage == 1) {
 				transform.position = Vector3.MoveTowards (transform.position, DuckTarget2.transform.position, step);
 				
-			} else if (position == 2) {
+			} else if (stage == 2) {
 				transform.position = Vector3.MoveTowards (transform.position, DuckTarget3.transform.position, step);
 				
 			}
@@ -67,13 +67,13 @@ public class DuckMovement1 : MonoBehaviour {
 			
 			
 			// Reaching each target moves the duck on to the next stage.
-			position=position +1;
+			stage=stage +1;
 			
 		}
 		
 		
 		else if (other.gameObject.name == "DuckTarget2") {
-			position=position +1;
+			stage=stage +1;
 			// Turns 90 degrees at the corner to face DuckTarget3.
 			transform.RotateAround(transform.position,transform.up, 90);
 		
