@@ -179,9 +179,7 @@ public class MainMenu : MonoBehaviour {
 			
 			// Level 2 unlocks only when "level20" is stored as exactly 1; otherwise a lock button
 			// takes its place and does nothing.
-			int Level20 = PlayerPrefs.GetInt("level20");
-			
-			if (Level20 == 1) {
+			if (PlayerPrefs.GetInt("level20") == 1) {
 				if (GUI.Button (new Rect ((0.4f*w), (0.4f*h), (0.2f*w) , (0.3f*h)), "",btnLevel2))
 				{
 					Debug.Log ("level2");
@@ -200,9 +198,7 @@ public class MainMenu : MonoBehaviour {
 				
 			}
 			
-			int Level30 = PlayerPrefs.GetInt ("level30");
-			
-			if (Level30 == 1) {
+			if (PlayerPrefs.GetInt ("level30") == 1) {
 				if (GUI.Button (new Rect ((0.65f*w), (0.4f*h), (0.2f*w) , (0.3f*h)), "",btnLevel3))
 				{
 					Debug.Log ("level3");
