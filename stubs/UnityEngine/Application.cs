@@ -44,11 +44,13 @@ namespace UnityEngine {
 	public static class PlayerPrefs {
 
 		static readonly string path = Path.Combine (AppContext.BaseDirectory, "PlayerPrefs.txt");
+		static Dictionary<string, int> prefs;
 
+		// The file is read once, at the first use.
 		static Dictionary<string, int> Read () {
-			if (!File.Exists (path))
-				return new Dictionary<string, int> ();
-			return File.ReadAllLines (path).Select (l => l.Split ('=')).ToDictionary (kv => kv[0], kv => int.Parse (kv[1]));
+			if (prefs == null)
+				prefs = File.Exists (path) ? File.ReadAllLines (path).Select (l => l.Split ('=')).ToDictionary (kv => kv[0], kv => int.Parse (kv[1])) : new Dictionary<string, int> ();
+			return prefs;
 		}
 
 		// 0 for a missing key.
@@ -59,12 +61,12 @@ namespace UnityEngine {
 		}
 
 		public static void SetInt (string key, int value) {
-			Dictionary<string, int> prefs = Read ();
-			prefs[key] = value;
+			Read ()[key] = value;
 			File.WriteAllLines (path, prefs.Select (p => p.Key + "=" + p.Value));
 		}
 
 		public static void DeleteAll () {
+			prefs = new Dictionary<string, int> ();
 			File.Delete (path);
 		}
 	}
