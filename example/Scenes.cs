@@ -7,8 +7,8 @@ using UnityEngine;
 public static class Scenes {
 
 	public static void Build () {
-		Engine.AddScene ("mainMenu", () => new GameObject ("MainMenu").AddComponent<MainMenu> ());
-		Engine.AddScene ("loadingScreen", () => new GameObject ("loadingScreen").AddComponent<loadingScreen> ());
+		Engine.AddScene ("mainMenu", () => Script<MainMenu> ());
+		Engine.AddScene ("loadingScreen", () => Script<loadingScreen> ());
 		foreach (string level in new[] { "birdRunner", "level2", "level3" })
 			Engine.AddScene (level, Level);
 	}
@@ -16,10 +16,8 @@ public static class Scenes {
 	// Each bird walks or flies from its origin through its own waypoints, and crosses none of
 	// them out of order.
 	static void Level () {
-		foreach (string name in new[] { "Timer3", "DeadBirdCounter" })
-			new GameObject (name).AddComponent<GUIText> ();
-		GameObject.Find ("Timer3").AddComponent<Timer3> ();
-		GameObject.Find ("DeadBirdCounter").AddComponent<DeadBirdCounter> ();
+		Script<Timer3> ().gameObject.AddComponent<GUIText> ();
+		Script<DeadBirdCounter> ().gameObject.AddComponent<GUIText> ();
 
 		Waypoint ("CrowTarget1", 45, 10, 20);
 		Waypoint ("CrowTarget2", 0, 20, 30);
@@ -36,37 +34,37 @@ public static class Scenes {
 		Waypoint ("OwlTarget1", 30, 20, 10);
 
 		GameObject crow = Bird<CrowMovement> ("Crow");
-		CrowController crows = Spawner<CrowController> ();
+		CrowController crows = Script<CrowController> ();
 		crows.Crow = crow;
 		crows.CrowOrigin = Point ("CrowOrigin", -45, 10, 20);
-		cntroller moreCrows = Spawner<cntroller> ();
+		cntroller moreCrows = Script<cntroller> ();
 		moreCrows.bird = crow;
 		moreCrows.g1 = Point ("g1", -45, 6, 24);
 		moreCrows.g2 = Point ("g2", -45, 12, 24);
 		moreCrows.g3 = Point ("g3", -45, 16, 24);
 
-		CrowGroundedController1 grounded1 = Spawner<CrowGroundedController1> ();
+		CrowGroundedController1 grounded1 = Script<CrowGroundedController1> ();
 		grounded1.crow = Bird<GroundedCrowMovement> ("GroundedCrow1");
 		grounded1.crowGroundedOrigin1 = Point ("CrowGroundedOrigin1", -25, 0, 10);
-		CrowGroundedController2 grounded2 = Spawner<CrowGroundedController2> ();
+		CrowGroundedController2 grounded2 = Script<CrowGroundedController2> ();
 		grounded2.crow = Bird<GroundedCrowMovement2> ("GroundedCrow2");
 		grounded2.crowGroundedOrigin2 = Point ("CrowGroundedOrigin2", 25, 0, 10);
 
-		DuckController1 ducks = Spawner<DuckController1> ();
+		DuckController1 ducks = Script<DuckController1> ();
 		ducks.Duck = Bird<DuckMovement1> ("Duck");
 		ducks.DuckOrigin1 = Point ("DuckOrigin1", -30, 0, 0);
 
-		EagleController eagles = Spawner<EagleController> ();
+		EagleController eagles = Script<EagleController> ();
 		eagles.Eagle = Bird<EagleMovement> ("Eagle");
 		eagles.EagleOrigin = Point ("EagleOrigin", -50, 20, 30);
 		eagles.EagleOrigin2 = Point ("EagleOrigin2", -50, 25, 30);
 		eagles.EagleOrigin3 = Point ("EagleOrigin3", -50, 30, 30);
 
-		GPigeonController1 pigeons = Spawner<GPigeonController1> ();
+		GPigeonController1 pigeons = Script<GPigeonController1> ();
 		pigeons.pigeon = Bird<gPigeonMovement1> ("Pigeon");
 		pigeons.gPigeonOrigin11 = Point ("GPigeonOrigin11", -30, 5, -5);
 
-		OwlController1 owls = Spawner<OwlController1> ();
+		OwlController1 owls = Script<OwlController1> ();
 		owls.prefabs = new Transform[4];
 		for (int i = 0; i < 4; i++)
 			owls.prefabs[i] = Bird<OwlMovement1> ("Owl" + (i + 1)).transform;
@@ -86,7 +84,8 @@ public static class Scenes {
 		Point (name, x, y, z).AddComponent<Collider> ().isTrigger = true;
 	}
 
-	static T Spawner<T> () where T : MonoBehaviour, new () {
+	// An object named after its script, holding it.
+	static T Script<T> () where T : MonoBehaviour, new () {
 		return new GameObject (typeof (T).Name).AddComponent<T> ();
 	}
 
